@@ -79,8 +79,9 @@ public class Scene
             fly();
             // The engine skips a disabled behaviour.
             if (follow.enabled) follow.FixedUpdate();
-            // The ground at y = 0 stops the helicopter; contact begins on the frame it reaches it.
-            bool contact = helicopter.position.y <= 0;
+            // The ground at y = 0 stops a body that physics moves, and a kinematic one passes through;
+            // contact begins on the frame it reaches it.
+            bool contact = helicopter.position.y <= 0 && !land.rigidbody.isKinematic;
             if (contact) helicopter.position = new Vector3(helicopter.position.x, 0, helicopter.position.z);
             if (contact && !grounded) land.OnCollisionEnter(new Collision());
             grounded = contact;
@@ -96,7 +97,7 @@ public class Scene
         Vector3 tilt = model.rotation.eulerAngles;
         ParticleEmitter smoker = smoke.particleEmitter, leafer = leaves.particleEmitter;
         return $"t={Time.time:F2} position={helicopter.position} yaw={helicopter.rotation.eulerAngles.y:F1}"
-            + $" bank={tilt.z:F1} pitch={tilt.x:F1} hit={land.hit} kinematic={land.rigidbody.isKinematic}"
+            + $" bank={tilt.z:F1} pitch={tilt.x:F1} hit={land.hit} gravity={land.rigidbody.useGravity}"
             + $" camera={follow.transform.position} propeller={rotor.transform.localRotation.eulerAngles.y:F1}"
             + $" smoke={smoker.minEmission:F1}..{smoker.maxEmission:F1} leaves={leafer.minEmission:F1}..{leafer.maxEmission:F1}";
     }

@@ -57,7 +57,7 @@ public class HelicopterKeyboardFlight : MonoBehaviour
         else
         _left = 0;
         //for sideway movement
-        var z_ = Interpolate(heliModel.rotation.eulerAngles.z, -_left * 3 * bankMaxS, 2);        var sideRotation = heliModel.rotation;        var sideAngles = sideRotation.eulerAngles;
+        var z_ = Interpolate(heliModel.rotation.eulerAngles.z, -(_left * 3 + mousex) * bankMaxS, 2);        var sideRotation = heliModel.rotation;        var sideAngles = sideRotation.eulerAngles;
         sideAngles.z = z_;
         sideRotation.eulerAngles = sideAngles;
         heliModel.rotation = sideRotation;

@@ -40,12 +40,13 @@ public class HelicopterMouseFlight : MonoBehaviour
         //Makes heli go up or down
         float input = Mathf.Clamp(control.y1, -1f, 1f);
         float up = 0;
-        // Climbing clears the landed flag and turns physics off so Translate drives the body.
+        // Climbing clears the landed flag and turns gravity off so Translate drives the body; it stays
+        // non-kinematic, as only then does the ground report the landing.
         if (input > 0)
         {
             up = 0.5f * input;
             Heli_land.hit = false;
-            rigidbody.isKinematic = true;
+            rigidbody.useGravity = false;
         }
         else
         {
@@ -53,7 +54,7 @@ public class HelicopterMouseFlight : MonoBehaviour
             // nothing resumes on takeoff.
             if (Heli_land.hit)
             {
-                rigidbody.isKinematic = false;
+                rigidbody.useGravity = true;
                 forw = 0;
                 side = 0;
                 alti = 0;

@@ -45,6 +45,12 @@ public class UberFollow : MonoBehaviour
     
     public virtual void SetCameraTarget(Transform t) {
         target = t;
+        // After Start the focus moves to the new target.
+        if(focus)
+        {
+            focus.parent = target;
+            focus.localPosition = new Vector3(0, height, -distance);
+        }
     }
     
     public virtual void FixedUpdate() {

@@ -37,17 +37,17 @@ public class HelicopterTests
         Scene scene = new Scene(false);
         scene.Step(50, 480, 1080, true);
         Assert.InRange(scene.helicopter.position.y, 1, 100);
-        Assert.True(scene.land.rigidbody.isKinematic);
+        Assert.False(scene.land.rigidbody.useGravity);
         scene.Step(50, 1440, 1080, true);
         scene.Step(1000, 480, 0, true);
         Assert.True(scene.land.hit);
-        Assert.False(scene.land.rigidbody.isKinematic);
+        Assert.True(scene.land.rigidbody.useGravity);
         Vector3 landed = scene.helicopter.position;
         scene.Step(10, 0, 0, false);
         Assert.Equal(landed, scene.helicopter.position);
         scene.Step(2, 480, 1080, true); // the sticks reach the flight a frame late
         Assert.False(scene.land.hit);
-        Assert.True(scene.land.rigidbody.isKinematic);
+        Assert.False(scene.land.rigidbody.useGravity);
     }
 
     [Fact]
@@ -89,6 +89,11 @@ public class HelicopterTests
         follow.GoBabyGo();
         scene.Step(1, 0, 0, false);
         Assert.NotEqual(to, follow.transform.position);
+        Transform other = new GameObject("Other").transform;
+        other.position = new Vector3(50, 0, 0);
+        follow.SetCameraTarget(other);
+        scene.Step(1, 0, 0, false);
+        Assert.InRange(follow.transform.position.x, 5, 50);
     }
 
     [Fact]

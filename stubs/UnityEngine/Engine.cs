@@ -31,6 +31,7 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public bool isKinematic;
+        public bool useGravity = true;
     }
 
     public class ParticleEmitter : Component
