@@ -82,8 +82,8 @@ public class HelicopterKeyboardFlight : MonoBehaviour
         
     }
     
-    public virtual float Interpolate(object from, object to, float factor) {
+    public virtual float Interpolate(float from, float to, float factor) {
         // LerpAngle wraps through 360, so 350 to 10 moves 20 degrees, not 340.
-        return Mathf.LerpAngle(((float)(from )),((float)(to )),factor*Time.deltaTime);
+        return Mathf.LerpAngle(from,to,factor*Time.deltaTime);
     }
 }

@@ -80,7 +80,7 @@ public class HelicopterMouseFlight : MonoBehaviour
         
     }
     
-    public virtual float Interpolate(object from, object to, float factor) {
-        return Mathf.LerpAngle(((float)(from )),((float)(to )),factor*Time.deltaTime);
+    public virtual float Interpolate(float from, float to, float factor) {
+        return Mathf.LerpAngle(from,to,factor*Time.deltaTime);
     }
 }
