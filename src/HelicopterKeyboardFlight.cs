@@ -27,8 +27,9 @@ public class HelicopterKeyboardFlight : MonoBehaviour
         
         // Bank the model toward the turn, up to bankMaxS degrees, easing at a rate of 2 per
         // second.
-        var z = Interpolate(heliModel.rotation.eulerAngles.z, -mousex * bankMaxS, 2);        var bankRotation = heliModel.rotation;        var bankAngles = bankRotation.eulerAngles;
-        bankAngles.z = z;
+        var bankRotation = heliModel.rotation;
+        var bankAngles = bankRotation.eulerAngles;
+        bankAngles.z = Interpolate(bankAngles.z, -mousex * bankMaxS, 2);
         bankRotation.eulerAngles = bankAngles;
         heliModel.rotation = bankRotation;
         
@@ -37,8 +38,9 @@ public class HelicopterKeyboardFlight : MonoBehaviour
         transform.Rotate(0,rot,0);
         
         // Pitch the model nose-down with forward input, up to bankMaxF degrees.
-        var x = Interpolate(heliModel.rotation.eulerAngles.x, mousey * bankMaxF, 1);        var pitchRotation = heliModel.rotation;        var pitchAngles = pitchRotation.eulerAngles;
-        pitchAngles.x = x;
+        var pitchRotation = heliModel.rotation;
+        var pitchAngles = pitchRotation.eulerAngles;
+        pitchAngles.x = Interpolate(pitchAngles.x, mousey * bankMaxF, 1);
         pitchRotation.eulerAngles = pitchAngles;
         heliModel.rotation = pitchRotation;
         
@@ -57,8 +59,9 @@ public class HelicopterKeyboardFlight : MonoBehaviour
         else
         _left = 0;
         //for sideway movement
-        var z_ = Interpolate(heliModel.rotation.eulerAngles.z, -(_left * 3 + mousex) * bankMaxS, 2);        var sideRotation = heliModel.rotation;        var sideAngles = sideRotation.eulerAngles;
-        sideAngles.z = z_;
+        var sideRotation = heliModel.rotation;
+        var sideAngles = sideRotation.eulerAngles;
+        sideAngles.z = Interpolate(sideAngles.z, -(_left * 3 + mousex) * bankMaxS, 2);
         sideRotation.eulerAngles = sideAngles;
         heliModel.rotation = sideRotation;
         

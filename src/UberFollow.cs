@@ -58,18 +58,15 @@ public class UberFollow : MonoBehaviour
         {
             // Each axis moves a fixed fraction toward the focus per physics step; with 0.15 a 10
             // unit gap shrinks to 8.5.
-            var x = (1.0f-distanceSmooth) * transform.position.x + distanceSmooth * focus.position.x;
             var positionX = transform.position;
-            positionX.x = x;
+            positionX.x = (1.0f-distanceSmooth) * positionX.x + distanceSmooth * focus.position.x;
             transform.position = positionX;
-            var z = (1.0f-distanceSmooth) * transform.position.z + distanceSmooth * focus.position.z;
             var positionZ = transform.position;
-            positionZ.z = z;
+            positionZ.z = (1.0f-distanceSmooth) * positionZ.z + distanceSmooth * focus.position.z;
             transform.position = positionZ;
             // Height uses its own factor so vertical catch-up can lag behind horizontal.
-            var y = (1.0f-heightSmooth) * transform.position.y + heightSmooth * focus.position.y;
             var positionY = transform.position;
-            positionY.y = y;
+            positionY.y = (1.0f-heightSmooth) * positionY.y + heightSmooth * focus.position.y;
             transform.position = positionY;
             // Aims at the target itself, not the offset focus.
             transform.LookAt(target);
