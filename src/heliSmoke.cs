@@ -8,7 +8,7 @@ public class heliSmoke : MonoBehaviour
     }
     
     public virtual void Update() {
-        RaycastHit hit = new RaycastHit();
+        RaycastHit hit;
         // Only the ground within 100 units below is considered; with no hit, emission keeps its
         // last values.
         if(Physics.Raycast(transform.position, -Vector3.up, out hit, 100f))

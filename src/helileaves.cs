@@ -8,7 +8,7 @@ public class helileaves : MonoBehaviour
     }
     
     public virtual void Update() {
-        RaycastHit hit = new RaycastHit();
+        RaycastHit hit;
         if(Physics.Raycast(transform.position, -Vector3.up, out hit, 100f))
         {
             if (hit.distance < 10)
