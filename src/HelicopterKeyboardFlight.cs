@@ -49,23 +49,23 @@ public class HelicopterKeyboardFlight : MonoBehaviour
         transform.Translate(0,0,forw*(topSpeed*0.05f));
         
         //for left&right arrow rotatoin
-        float _left = 0;
+        float strafe = 0;
         // Left wins if both arrows are held.
         if(Input.GetKey("left"))
-        _left = -0.3f;
+        strafe = -0.3f;
         else
         if(Input.GetKey("right"))
-        _left = 0.3f;
+        strafe = 0.3f;
         else
-        _left = 0;
+        strafe = 0;
         //for sideway movement
         var sideRotation = heliModel.rotation;
         var sideAngles = sideRotation.eulerAngles;
-        sideAngles.z = Interpolate(sideAngles.z, -(_left * 3 + mousex) * bankMaxS, 2);
+        sideAngles.z = Interpolate(sideAngles.z, -(strafe * 3 + mousex) * bankMaxS, 2);
         sideRotation.eulerAngles = sideAngles;
         heliModel.rotation = sideRotation;
         
-        side = side*0.99f + _left*0.01f;
+        side = side*0.99f + strafe*0.01f;
         transform.Translate(side,0,0);
         
         //Makes heli go up or down with up and down arrows
